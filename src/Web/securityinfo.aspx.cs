@@ -152,7 +152,7 @@ namespace FT
                     if (strExchangeName.Equals("BSE") || strExchangeName.Equals("NSE") || strExchangeName.Equals("NSEL") || strExchangeName.Equals("MSE") || strExchangeName.Equals("DSE") || strExchangeName.Equals("NSE-OTS") || strExchangeName.Equals("MSE-FIM"))
                     {
                         strPageTitle = strPageTitle + " - " + strScripDescription;
-                        int iTNetMktSegId = CommonMethods.GetMappedMarketSegmentId(Convert.ToInt32(strMarketSegmentID));
+                        int iTNetMktSegId = GetMappedMarketSegmentId(Convert.ToInt32(strMarketSegmentID));
                         DataSet dsSecurityInfo = Scrip.GetSecurityInfoData(SessionManager.GetLoggedinUser.UserInfo.OMConString, iTNetMktSegId, Convert.ToInt32(strScripTokenID));
                         DataRow dr;
                         if (dsSecurityInfo.Tables[0] != null)
@@ -215,7 +215,7 @@ namespace FT
                                 }
                                 else
                                 {
-                                    tdStartDate.InnerText = CommonMethods.FormatDate(Convert.ToDouble(dr["nBookClosureStartDate"]), "ddMMMyyyy").Trim();
+                                    tdStartDate.InnerText = ConvertToDate(Convert.ToDouble(dr["nBookClosureStartDate"]), "ddMMMyyyy").Trim();
                                 }
                                 if (dr["nBookClosureEndDate"].ToString().Trim().Equals("0"))
                                 {
@@ -223,7 +223,7 @@ namespace FT
                                 }
                                 else
                                 {
-                                    tdEndDate.InnerText = CommonMethods.FormatDate(Convert.ToDouble(dr["nBookClosureEndDate"]), "ddMMMyyyy").Trim();
+                                    tdEndDate.InnerText = ConvertToDate(Convert.ToDouble(dr["nBookClosureEndDate"]), "ddMMMyyyy").Trim();
                                 }
                                     tdPreOpen.InnerText = dr["nNormal_SecurityStatus"].ToString().Trim();
                                     if (dr["SPOS"].ToString().Trim() == "12" && dr["SPOSTYPE"].ToString().Trim() == "12")
@@ -248,7 +248,7 @@ namespace FT
                                     }
                                     else
                                     {
-                                        tdExDate.InnerText = CommonMethods.FormatDate(Convert.ToDouble(dr["nExDate"]), "ddMMMyyyy");
+                                        tdExDate.InnerText = ConvertToDate(Convert.ToDouble(dr["nExDate"]), "ddMMMyyyy");
                                     }
                                     tdPurpose.InnerText = dr["sRemarks"].ToString().Trim();
 

@@ -1,0 +1,6 @@
+namespace FT.GenericBL
+{
+    public class BasePage : System.Web.UI.Page
+    {
+    }
+}
