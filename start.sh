@@ -15,7 +15,7 @@ if ! pg_isready -q -h localhost; then
 fi
 su postgres -c "psql -q -c \"CREATE ROLE ft LOGIN PASSWORD 'ft'\"" 2>/dev/null || true
 su postgres -c "createdb -O ft ft" 2>/dev/null || true
-PGPASSWORD=ft psql -q -h localhost -U ft -d ft -f src/schema.sql
+PGPASSWORD=ft PGOPTIONS="-c client_min_messages=warning" psql -q -h localhost -U ft -d ft -f src/schema.sql
 
 dotnet build -nologo -v q src/Web
 [ "$1" != test ] || dotnet build -nologo -v q tests

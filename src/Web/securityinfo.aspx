@@ -3,7 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head id="hdSecurityInfo" runat="server">
-    <title><%= strPageTitle %></title>
+    <title><%: strPageTitle %></title>
     <%= strCSS %>
 </head>
 <body>
