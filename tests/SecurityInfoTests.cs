@@ -18,13 +18,13 @@ namespace FT.Tests
         static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../"));
         const string Desktop = "Mozilla/5.0 (X11; Linux x86_64) Chrome/120.0";
         const string IPhone = "Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) Mobile/15E148 Safari/604.1";
+        static readonly string OMConString = XDocument.Load(Root + "src/Web/web.config").Descendants("add").First(e => (string)e.Attribute("name") == "OM").Attribute("connectionString").Value;
         const string Columns = "INSERT INTO securityinfo (marketsegmentid, tokenno, ssecuritydesc, ninstrumenttype, sisincode, ";
 
         // Replaces the rows of each table under the token with the given inserts.
         static void Rows(int token, params string[] inserts)
         {
-            string con = XDocument.Load(Root + "src/Web/web.config").Descendants("add").First(e => (string)e.Attribute("name") == "OM").Attribute("connectionString").Value;
-            using (var connection = new NpgsqlConnection(con))
+            using (var connection = new NpgsqlConnection(OMConString))
             {
                 connection.Open();
                 new NpgsqlCommand($"DELETE FROM scrip WHERE tokenno = {token}; DELETE FROM securityinfo WHERE tokenno = {token}; DELETE FROM mcxsx_spos WHERE tokenno = {token}; " + string.Join(";", inserts), connection).ExecuteNonQuery();
