@@ -34,7 +34,7 @@ namespace FT
                     {
                         if (Request.QueryString["SD"] != null)
                         {
-                            strScripDetails = Request.QueryString["SD"].ToString();
+                            strScripDetails = Request.QueryString["SD"];
                         }
                         if (IsMobileRequest == true)
                         {
@@ -54,7 +54,7 @@ namespace FT
                     strPageTitle = "Security Information";
                     if (strScripDetails.Length > 0)
                     {
-                        arrScripDetails = (strScripDetails).Split(Convert.ToChar("|")); 
+                        arrScripDetails = strScripDetails.Split('|');
                         if (arrScripDetails != null)
                         {
                             string strMarketSegmentID = CommonMethods.FindValue(arrScripDetails, ((int)ENMKTREQUESTFIELDS.SegmentID).ToString());
@@ -194,9 +194,7 @@ namespace FT
                                 }
                                 tdMarketLot.InnerText = dr["nRegularLot"].ToString().Trim();
 
-                                double priceTick = Convert.ToDouble(dr["nPriceTick"]) / 100;
-
-                                tdPriceTick.InnerText = priceTick.ToString();
+                                tdPriceTick.InnerText = (Convert.ToDouble(dr["nPriceTick"]) / 100).ToString();
                                 tdIssuedCapital.InnerText = CommonMethods.FormatNumber(Convert.ToDouble(dr["nIssuedCapital"]),2);
                                 tdFaceValue.InnerText = (Convert.ToDouble(dr["nFaceValue"]) / 100).ToString("0.00").Trim();
                                 tdQtyFreeze.InnerText = (Convert.ToDouble(dr["nFreezePercent"]) / 100).ToString("0.00").Trim() + "%";
@@ -281,7 +279,7 @@ namespace FT
                                     if (strMarketSegmentID == ((int)ENMARKETSEGMENTID.CBNRY).ToString())
                                     {
                                         tdCouponFrequency.InnerText = dr["CouponFrequency"].ToString();
-                                        tdCouponRate.InnerText = (Convert.ToDouble(dr["CouponRate"].ToString()) / 100).ToString();
+                                        tdCouponRate.InnerText = (Convert.ToDouble(dr["CouponRate"]) / 100).ToString();
                                         tdDaysInYear.InnerText = dr["DaysInYear"].ToString();
                                         tdDaysInMonth.InnerText = dr["DaysInMonth"].ToString();
                                         tdMathcingType.InnerText = dr["MathcingType"].ToString();
@@ -494,14 +492,8 @@ namespace FT
         #region Public Methods
         public static string ConvertToDate(double seconds, string strFormat)
         {
-            string refDate = "01/01/1980 00:00:00";
-            DateTime orgDateTime = DateTime.Parse(refDate);
-            double dbSeconds = Convert.ToDouble(seconds);
-
-            orgDateTime.AddSeconds(dbSeconds);
-
-            string strDate = orgDateTime.AddSeconds(dbSeconds).ToString(strFormat);
-            return strDate.Trim();
+            DateTime orgDateTime = DateTime.Parse("01/01/1980 00:00:00");
+            return orgDateTime.AddSeconds(seconds).ToString(strFormat).Trim();
         }
 
         public static bool CheckNonBlankNonZero(string strInput)
