@@ -164,7 +164,7 @@ namespace FT.Tests
             string html = Page(Client(), $"100={(int)ENMARKETSEGMENTID.CBNRY}|101=9011|200=MSE-FIM|1111=MSE-FIM GOVT BOND");
 
             string[] values = { "Semi-annual", "7.25", "365", "30", "Price", "Clean", "2020-01-01", "2020-07-01", "2030-01-01", "Active", "T+1", "AAA", "GB30" };
-            string[] cells = { "tdCouponFrequency", "tdCouponRate", "tdDaysInYear", "tdDaysInMonth", "tdMathcingType", "tdValueMethod", "tdLastIntPayDate", "tdNextIntPayDate", "tdMaturityDate", "tdStatus", "tdSettlementType", "tdCreditRating", "tdInstrumentCode" };
+            string[] cells = { "tdCouponFrequency", "tdCouponRate", "tdDaysInYear", "tdDaysInMonth", "tdMatchingType", "tdValueMethod", "tdLastIntPayDate", "tdNextIntPayDate", "tdMaturityDate", "tdStatus", "tdSettlementType", "tdCreditRating", "tdInstrumentCode" };
             for (int i = 0; i < cells.Length; i++)
                 Assert.Equal(values[i], Cell(html, cells[i]));
             Assert.Equal("Maturity Date", Cell(html, "tdMaturityDateCaption"));

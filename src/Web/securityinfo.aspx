@@ -39,7 +39,7 @@
             <tr><td><asp:Literal ID="litCouponRate" runat="server" Text="Coupon Rate" /></td><td id="tdCouponRate" runat="server"></td></tr>
             <tr><td><asp:Literal ID="litDaysInYear" runat="server" Text="Days In Year" /></td><td id="tdDaysInYear" runat="server"></td></tr>
             <tr><td><asp:Literal ID="litDaysInMonth" runat="server" Text="Days In Month" /></td><td id="tdDaysInMonth" runat="server"></td></tr>
-            <tr><td><asp:Literal ID="litMatchingType" runat="server" Text="Matching Type" /></td><td id="tdMathcingType" runat="server"></td></tr>
+            <tr><td><asp:Literal ID="litMatchingType" runat="server" Text="Matching Type" /></td><td id="tdMatchingType" runat="server"></td></tr>
             <tr><td><asp:Literal ID="litValueMethod" runat="server" Text="Value Method" /></td><td id="tdValueMethod" runat="server"></td></tr>
             <tr><td><asp:Literal ID="litLastIntPayDate" runat="server" Text="Last Interest Payment Date" /></td><td id="tdLastIntPayDate" runat="server"></td></tr>
             <tr><td><asp:Literal ID="litNextIntPayDate" runat="server" Text="Next Interest Payment Date" /></td><td id="tdNextIntPayDate" runat="server"></td></tr>

@@ -120,7 +120,7 @@ namespace FT
                         tdInstrumentCode.Visible = false;
                         tdStatus.Visible = false;
                         tdValueMethod.Visible = false;
-                        tdMathcingType.Visible = false;
+                        tdMatchingType.Visible = false;
                         tdSettlementType.Visible = false;
                         tdNextIntPayDate.Visible = false;
                         tdLastIntPayDate.Visible = false;
@@ -129,7 +129,7 @@ namespace FT
                         tdCouponRate.Visible = false;
                         tdCreditRating.Visible = false;
                         tdDaysInMonth.Visible = false;
-                        tdMathcingType.Visible = false;
+                        tdMatchingType.Visible = false;
                         tdMaturityDate.Visible = false;
                         tdMaturityDate.Visible = false;
                         tdMaturityDateCaption.Visible = false;
@@ -282,7 +282,7 @@ namespace FT
                                         tdCouponRate.InnerText = (Convert.ToDouble(dr["CouponRate"]) / 100).ToString();
                                         tdDaysInYear.InnerText = dr["DaysInYear"].ToString();
                                         tdDaysInMonth.InnerText = dr["DaysInMonth"].ToString();
-                                        tdMathcingType.InnerText = dr["MathcingType"].ToString();
+                                        tdMatchingType.InnerText = dr["MathcingType"].ToString();
                                         tdValueMethod.InnerText = dr["ValueMethod"].ToString();
                                         tdLastIntPayDate.InnerText = dr["LastInterestPaymentDate"].ToString();
                                         tdNextIntPayDate.InnerText = dr["NextInterestPaymentDate"].ToString();

@@ -13,7 +13,7 @@ namespace FT
         protected HtmlTableCell tdSecurityName, tdISIN, tdInstrumentType, tdMarketLot, tdPriceTick, tdIssuedCapital, tdFaceValue,
             tdQtyFreeze, tdMargin, tdExMultiplier, tdStartDate, tdEndDate, tdExDate, tdPurpose, tdAuction, tdPreOpen, tdSPreOpen, tdPCA,
             tdInstrumentCode, tdStatus, tdSettlementType, tdCreditRating, tdCouponFrequency, tdCouponRate, tdDaysInYear, tdDaysInMonth,
-            tdMathcingType, tdValueMethod, tdLastIntPayDate, tdNextIntPayDate, tdMaturityDateCaption, tdMaturityDate;
+            tdMatchingType, tdValueMethod, tdLastIntPayDate, tdNextIntPayDate, tdMaturityDateCaption, tdMaturityDate;
         protected Literal litAuctionCaption, litInsCode, litStatus, litSettlementType, litCreditRating, litCouponFrequency, litCouponRate,
             litDaysInYear, litDaysInMonth, litMatchingType, litValueMethod, litLastIntPayDate, litNextIntPayDate, litMaturityDate;
     }
