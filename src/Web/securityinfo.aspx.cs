@@ -129,8 +129,6 @@ namespace FT
                         tdCouponRate.Visible = false;
                         tdCreditRating.Visible = false;
                         tdDaysInMonth.Visible = false;
-                        tdMatchingType.Visible = false;
-                        tdMaturityDate.Visible = false;
                         tdMaturityDate.Visible = false;
                         tdMaturityDateCaption.Visible = false;
 
